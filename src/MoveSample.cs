@@ -1,0 +1,10 @@
+using UnityEngine;
+public class MoveSample : MonoBehaviour
+{
+    void Start()
+    {
+        // Moves 2 units on x and back forever.
+        iTween.MoveBy(gameObject, iTween.Hash("x", 2, "easeType", "easeInOutExpo", "loopType", "pingPong", "delay", .1));
+    }
+
+}

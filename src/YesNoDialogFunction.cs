@@ -1,0 +1,4 @@
+/// <summary>
+/// The argument is true when the player picks yes and false otherwise.
+/// </summary>
+public delegate void YesNoDialogFunction(bool yes);
