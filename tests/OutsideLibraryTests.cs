@@ -31,7 +31,7 @@ public class OutsideLibraryTests
         Transform moved = EngineHost.Build<MoveSample>().transform;
         EngineHost.RunFrames(1, 0.1f);
         Assert.Equal(0f, moved.position.x, 2);
-        EngineHost.RunFrames(5, 0.1f);
+        EngineHost.RunFrames(6, 0.1f);
         Assert.Equal(1f, moved.position.x, 2);
         EngineHost.RunFrames(5, 0.1f);
         Assert.Equal(2f, moved.position.x, 2);

@@ -107,8 +107,11 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
+		internal readonly Type required;
+
 		public RequireComponent(Type requiredComponent)
 		{
+			required = requiredComponent;
 		}
 	}
 }

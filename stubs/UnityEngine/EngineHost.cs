@@ -85,7 +85,7 @@ namespace UnityEngine
 				}
 				foreach (MonoBehaviour script in LiveScripts())
 				{
-					if (Runs(script))
+					if (script.started && Runs(script))
 					{
 						script.Call("Update");
 					}

@@ -82,8 +82,16 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
+		/// <summary>Adds the component, and first each component its [RequireComponent] names that is missing.</summary>
 		public Component AddComponent(Type type)
 		{
+			foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
+			{
+				if (GetComponent(require.required) == null)
+				{
+					AddComponent(require.required);
+				}
+			}
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
