@@ -20,7 +20,7 @@ public enum enCellType {
 };
 
 public enum enCellSubTheme {
-    Default,
+    None,
     City1,
     Park1,
     City2,
@@ -29,5 +29,5 @@ public enum enCellSubTheme {
 }
 
 public enum enCellTheme {
-    NewYork
+    Midtown1
 }

@@ -1,0 +1,6 @@
+public static class CoinCurveGenerator
+{
+	public enum JumpType
+	{
+	}
+}

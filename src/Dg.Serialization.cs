@@ -1,0 +1,3 @@
+namespace Dg.Serialization
+{
+}
