@@ -1,0 +1,37 @@
+// Stand-in for the engine's Android Java bridge: there is no Java side, so each call is recorded for the host and answered with what the host set.
+namespace UnityEngine
+{
+	public class AndroidJavaObject
+	{
+		readonly string className;
+
+		public AndroidJavaObject(string className)
+		{
+			this.className = className;
+		}
+
+		public void CallStatic(string methodName, params object[] args)
+		{
+			EngineHost.JavaCalls.Add(new EngineHost.JavaCall(className, methodName, args));
+		}
+
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+		{
+			CallStatic(methodName, args);
+			return EngineHost.JavaReturn<ReturnType>(methodName);
+		}
+
+		public FieldType GetStatic<FieldType>(string fieldName)
+		{
+			CallStatic(fieldName);
+			return EngineHost.JavaReturn<FieldType>(fieldName);
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className)
+		{
+		}
+	}
+}
