@@ -46,10 +46,9 @@ namespace UnityEngine
 			Camera.main = null;
 			SetScreen(1080, 1920, 320f);
 			Random.InitState(0);
-			ResetParts();
+			ResetRendering();
+			ResetJava();
 		}
-
-		static partial void ResetParts();
 
 		public static void SetScreen(int width, int height, float dpi)
 		{
