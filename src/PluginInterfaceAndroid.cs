@@ -1,34 +1,69 @@
+using System;
 using UnityEngine;
 using Newtonsoft.Json;
 
 /// <summary>
-/// Android implementation of PluginInterface; every native call here returns default(T) or does
-/// nothing.
+/// Android implementation of PluginInterface; native calls go to the Java classes through the
+/// engine's Java bridge.
 /// </summary>
 public class PluginInterfaceAndroid : PluginInterface
 {
+	const string NotificationClass = AVAppConstants.AndroidPackageName + ".Notifications";
+
 	public PluginInterfaceAndroid()
 	{
 	}
 
+	public override int FromNotification()
+	{
+		return CallStaticNativeCode<int>(NotificationClass, "FromNotification");
+	}
+
+	public override void RequestNotificationPermission()
+	{
+		CallStaticNativeCode(NotificationClass, "RequestNotificationPermission");
+	}
+
+	public override void CancelNotifications()
+	{
+		CallStaticNativeCode(NotificationClass, "CancelNotifications");
+	}
+
+	public override void SetNotification(int id, DateTime time, string title, string content)
+	{
+		CallStaticNativeCode(NotificationClass, "SetNotification", id, JavaTime(time), title, content);
+	}
+
+	public override void SetNotificationRepeating(int id, DateTime time, int hoursRepeat, string title, string content)
+	{
+		CallStaticNativeCode(NotificationClass, "SetNotificationRepeating", id, JavaTime(time), hoursRepeat, title, content);
+	}
+
+	/// <summary>
+	/// Java takes a time as milliseconds since 1970 UTC.
+	/// </summary>
+	static long JavaTime(DateTime time)
+	{
+		return new DateTimeOffset(time).ToUnixTimeMilliseconds();
+	}
+
 	private void CallNativeCode(string javaClass, string functionName, params object[] args)
 	{
+		new AndroidJavaObject(javaClass).Call(functionName, args);
 	}
 
 	private T CallNativeCode<T>(string javaClass, string functionName, params object[] args)
 	{
-		return default(T);
+		return new AndroidJavaObject(javaClass).Call<T>(functionName, args);
 	}
 
 	private void CallStaticNativeCode (string javaClass, string functionName, params object[] args)
 	{
-		if (args.Length > 0) {
-		}
+		new AndroidJavaClass(javaClass).CallStatic(functionName, args);
 	}
 
 	/// <summary>
-	/// Overload for calls with no arguments, forwarding an empty array so args.Length is always
-	/// readable.
+	/// Overload for calls with no arguments, forwarding an empty array.
 	/// </summary>
 	private T CallStaticNativeCode<T>(string javaClass, string functionName)
 	{
@@ -37,10 +72,8 @@ public class PluginInterfaceAndroid : PluginInterface
 
 	private T CallStaticNativeCode<T>(string javaClass, string functionName, params object[] args)
 	{
-		if (args.Length > 0) {
-		}
 		T result;
-		result = default(T);
+		result = new AndroidJavaClass(javaClass).CallStatic<T>(functionName, args);
 		return result;
 	}
 }

@@ -10,6 +10,16 @@ namespace UnityEngine
 			this.className = className;
 		}
 
+		public void Call(string methodName, params object[] args)
+		{
+			CallStatic(methodName, args);
+		}
+
+		public ReturnType Call<ReturnType>(string methodName, params object[] args)
+		{
+			return CallStatic<ReturnType>(methodName, args);
+		}
+
 		public void CallStatic(string methodName, params object[] args)
 		{
 			EngineHost.JavaCalls.Add(new EngineHost.JavaCall(className, methodName, args));
