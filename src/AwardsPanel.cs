@@ -1076,6 +1076,9 @@ public class AwardsPanel : MonoBehaviour
 
         public void SetComplete(bool isComplete)
         {
+            completedImage.gameObject.SetActive(isComplete);
+            completionFill.fillAmount = isComplete ? 1f : 0f;
+            completionPercentage.text = (isComplete ? 100 : 0) + "%";
         }
     }
 }

@@ -187,7 +187,7 @@ public class PrizeWheel : MonoBehaviour
 
 		if (!spinning)
 		{
-
+			gameObject.SetActive(false);
 		}
 	}
 

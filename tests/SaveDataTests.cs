@@ -1,0 +1,55 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class SaveDataTests
+{
+    public SaveDataTests()
+    {
+        EngineHost.Reset();
+        MenuCharacterSelect.showAfterEmote = false;
+    }
+
+    static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+    }
+
+    [Fact]
+    public void BeforeTutorialStaysOnlyWhenBothTutorialsAreDone()
+    {
+        SaveData.CompletedHouseTutorial = true;
+        BeforeTutorial panel = EngineHost.Build<BeforeTutorial>();
+        Assert.False(panel.gameObject.activeSelf);
+
+        SaveData.CompletedPinataTutorial = true;
+        panel.gameObject.SetActive(true);
+        Assert.True(panel.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void FoodBallAnimsScalesBallAndBowlInAndOutAndSetsTheFlag()
+    {
+        FoodBallAnims anims = EngineHost.Build<FoodBallAnims>();
+        GameObject ball = Field<GameObject>(anims, "BallNode"), bowl = Field<GameObject>(anims, "BowlNode");
+        ball.SetActive(false);
+
+        anims.SetBallActive();
+        anims.SetBowlActive();
+        Assert.True(ball.activeSelf);
+        Assert.Equal(Vector3.zero, ball.transform.localScale);
+        EngineHost.RunFrames(6, 0.05f);
+        Assert.Equal(Vector3.one, ball.transform.localScale);
+        Assert.Equal(Vector3.one, bowl.transform.localScale);
+
+        anims.SetBallInactive();
+        Assert.True(MenuCharacterSelect.showAfterEmote);
+        EngineHost.RunFrames(1, 0.05f);
+        Assert.True(ball.activeSelf);
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), ball.transform.localScale);
+        EngineHost.RunFrames(4, 0.05f);
+        Assert.False(ball.activeSelf);
+        Assert.Equal(Vector3.zero, ball.transform.localScale);
+        Assert.True(bowl.activeSelf);
+    }
+}
