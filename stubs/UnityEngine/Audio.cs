@@ -1,6 +1,4 @@
 // Stand-in for the engine's audio: clips hold no sound, and a source plays nothing but records each clip it was asked to play.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -9,16 +7,9 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		internal static readonly List<AudioClip> played = new List<AudioClip>();
-
 		public void PlayOneShot(AudioClip clip)
 		{
-			played.Add(clip);
-		}
-
-		internal static void Reset()
-		{
-			played.Clear();
+			EngineHost.PlayedClips.Add(clip);
 		}
 	}
 }

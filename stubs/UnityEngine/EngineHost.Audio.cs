@@ -1,4 +1,4 @@
-// The stand-in engine's host side for audio: what the sources were asked to play.
+// The host side of the stand-in audio: what the sources were asked to play.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -6,9 +6,11 @@ namespace UnityEngine
 	public static partial class EngineHost
 	{
 		/// <summary>Every clip an AudioSource played, in order.</summary>
-		public static IReadOnlyList<AudioClip> PlayedClips
+		public static readonly List<AudioClip> PlayedClips = new List<AudioClip>();
+
+		internal static void ResetAudio()
 		{
-			get { return AudioSource.played; }
+			PlayedClips.Clear();
 		}
 	}
 }

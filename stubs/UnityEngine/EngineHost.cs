@@ -46,10 +46,9 @@ namespace UnityEngine
 			Camera.main = null;
 			SetScreen(1080, 1920, 320f);
 			Random.InitState(0);
-			ResetParts();
+			ResetRendering();
+			ResetJava();
 		}
-
-		static partial void ResetParts();
 
 		public static void SetScreen(int width, int height, float dpi)
 		{
@@ -85,7 +84,7 @@ namespace UnityEngine
 				}
 				foreach (MonoBehaviour script in LiveScripts())
 				{
-					if (Runs(script))
+					if (script.started && Runs(script))
 					{
 						script.Call("Update");
 					}
