@@ -48,6 +48,7 @@ namespace UnityEngine
 			Random.InitState(0);
 			ResetRendering();
 			ResetJava();
+			ResetAudio();
 		}
 
 		public static void SetScreen(int width, int height, float dpi)
