@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -16,6 +17,7 @@ public class PluginInterfaceTests
         {
             field.SetValue(null, null);
         }
+        MenuCharacterSelect.Manager = null;
     }
 
     static List<AVHouseAd> Ads
@@ -90,5 +92,61 @@ public class PluginInterfaceTests
         // 320 dpi is scale 2 and 1920 pixels is past 720 * 2, so the banner is 200 pixels, mapped
         // against 70% of the screen height in canvas units.
         Assert.Equal(200f * 1920f / (1920f * 0.7f), holder.anchoredPosition.y, 3);
+    }
+
+    static Dictionary<int, object[]> Scheduled()
+    {
+        return EngineHost.JavaCalls.Where(call => call.Method == "SetNotification").ToDictionary(call => (int)call.Args[0], call => call.Args);
+    }
+
+    static DateTime At(object[] args)
+    {
+        return DateTimeOffset.FromUnixTimeMilliseconds((long)args[1]).LocalDateTime;
+    }
+
+    [Fact]
+    public void ShowNotificationLogsItsLaunchAndSchedulesOnPauseAndQuitThroughTheNativeSide()
+    {
+        EngineHost.Platform = RuntimePlatform.Android;
+        EngineHost.SetJavaReturn("FromNotification", 2);
+        EngineHost.Build<MenuCharacterSelect>();
+        SaveData.Pinatas = 1;
+        EngineHost.Build<ShowNotification>();
+        EngineHost.RunFrames(6, 1f);
+        Assert.Equal(new[] { "Notification/24 Hour/Come back and run with your pet! <3/0" }, PluginInterface.GoogleAnalyticsInstance.Events);
+        Assert.Equal(new[] { "FromNotification", "RequestNotificationPermission", "CancelNotifications" }, EngineHost.JavaCalls.Select(call => call.Method));
+        Assert.All(EngineHost.JavaCalls, call => Assert.Equal("com.torriro.petrun.Notifications", call.Class));
+
+        EngineHost.JavaCalls.Clear();
+        EngineHost.SendMessageToAll("OnApplicationPause", true);
+        Dictionary<int, object[]> set = Scheduled();
+        List<int> expected = Enumerable.Range(6, 44).Concat(new[] { 2, 62, 64, 67, 68 }).ToList();
+        if (DateTime.Now.Hour < 16)
+        {
+            expected.Add(1);
+        }
+        expected.AddRange(new[] { (65, DayOfWeek.Saturday), (66, DayOfWeek.Sunday) }.Where(w => DateTime.Now.DayOfWeek != w.Item2).Select(w => w.Item1));
+        Assert.Equal(expected.OrderBy(id => id), set.Keys.OrderBy(id => id));
+        Assert.All(set.Values, args => Assert.Equal("Pet Run", args[2]));
+        Assert.InRange(At(set[2]), DateTime.Today.AddDays(1).AddHours(8.74), DateTime.Today.AddDays(1).AddHours(8.76));
+        Assert.Equal("Get 500 free coins now! $$$", set[7][3]);
+        Assert.InRange(At(set[7]), DateTime.Today.AddDays(3).AddHours(8.74), DateTime.Today.AddDays(3).AddHours(8.76));
+        Assert.Equal("Your Pinata is ready to open!", set[62][3]);
+        Assert.Equal("There's a FREE Pinata waiting for you!", set[64][3]);
+        // Full happiness falls to 40.9 in (100 - 40.9) / 2 hours.
+        Assert.Equal("Lucky is sad! Play with me!", set[67][3]);
+        Assert.InRange((At(set[67]) - DateTime.Now).TotalHours, 29.5, 29.6);
+        Assert.Equal("Lucky is starving! Please feed me!", set[68][3]);
+
+        EngineHost.JavaCalls.Clear();
+        EngineHost.SendMessageToAll("OnApplicationPause", false);
+        Assert.Equal("CancelNotifications", Assert.Single(EngineHost.JavaCalls).Method);
+
+        EngineHost.JavaCalls.Clear();
+        EngineHost.SendMessageToAll("OnApplicationQuit");
+        set = Scheduled();
+        Assert.Equal(expected.Count + 1, set.Count);
+        Assert.Equal("Your Pinata is ready to open!", set[61][3]);
+        Assert.InRange((At(set[61]) - DateTime.Now).TotalMinutes, 1.9, 2.0);
     }
 }
