@@ -9,11 +9,11 @@ public class AddBanner : MonoBehaviour
 
     public void Banner()
     {
-
+        CytarenSdk.Instance.ShowBannerBottom();
     }
     public void ShowBannerBottom()
     {
-
+        CytarenSdk.Instance.ShowBannerBottom();
     }
     //屏幕弹出插屏广告Insert
     public void AddChapin()
