@@ -18,6 +18,8 @@ public class PluginInterfaceTests
             field.SetValue(null, null);
         }
         MenuCharacterSelect.Manager = null;
+        typeof(Singleton<VideoRewardHelper>).GetField("instance", Statics).SetValue(null, null);
+        typeof(AVMsgBox).GetField("m_Instance", Statics).SetValue(null, null);
     }
 
     static List<AVHouseAd> Ads
@@ -148,5 +150,35 @@ public class PluginInterfaceTests
         Assert.Equal(expected.Count + 1, set.Count);
         Assert.Equal("Your Pinata is ready to open!", set[61][3]);
         Assert.InRange((At(set[61]) - DateTime.Now).TotalMinutes, 1.9, 2.0);
+    }
+
+    [Fact]
+    public void VideoRewardHelperGrantsCoinsAndGemsOnlyOnlineAndTellsOfAFailedVideo()
+    {
+        AVMsgBox box = EngineHost.Build<AVMsgBox>();
+        box.m_Box.SetActive(false);
+        EngineHost.Build<VideoRewardHelper>();
+        EngineHost.RunFrames(1);
+        VideoRewardHelper helper = VideoRewardHelper.Instance;
+
+        helper.WatchVideoCoins();
+        Assert.Equal(1000, SaveData.Coins);
+        Assert.Equal("你获得 1000 金币", box.m_Message.text);
+        box.m_OkButton.onClick.Invoke();
+        helper.WatchVideoGems();
+        Assert.Equal(1, SaveData.Gems);
+        Assert.Equal("你获得  1 钻石", box.m_Message.text);
+        Assert.Equal(2, EngineHost.PlayedClips.Count);
+
+        box.m_OkButton.onClick.Invoke();
+        EngineHost.Network = NetworkReachability.NotReachable;
+        helper.WatchVideoCoins();
+        Assert.Equal(1000, SaveData.Coins);
+        Assert.Equal("No Internet Connection", box.m_Message.text);
+
+        box.m_OkButton.onClick.Invoke();
+        PluginInterface.IronSourceInstance.RaiseRewardedVideoFailed("rewarded");
+        Assert.True(AVMsgBox.IsShowingDialog());
+        Assert.Equal("No Video Available", box.m_Message.text);
     }
 }
