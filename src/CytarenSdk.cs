@@ -26,7 +26,7 @@ public class CytarenSdk : MonoBehaviour
         Instance = this;
         if (Application.platform == RuntimePlatform.Android)
         {
-            UnityJo = new AndroidJavaClass("com.cytaren.sdk.UnityBridge");
+            UnityJo = new AndroidJavaClass(AVAppConstants.AndroidPackageName + ".AdBridge");
         }
     }
 
