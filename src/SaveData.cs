@@ -42,6 +42,8 @@ public static class SaveData
 	public static int RewardSet { get { return GetInt(); } set { SetInt(value); } }
 	public static int LastOpenTreasureHuntWeek { get { return GetInt(); } set { SetInt(value); } }
 	public static int LastOpenTreasureHuntMonth { get { return GetInt(); } set { SetInt(value); } }
+	public static int CurrentDay { get { return GetInt(); } set { SetInt(value); } }
+	public static int DailyWordLetters { get { return GetInt(); } set { SetInt(value); } }
 
 	public static bool LabradorUnlocked { get { return GetInt() != 0; } set { SetInt(value ? 1 : 0); } }
 	public static bool WhiteKittenUnlocked { get { return GetInt() != 0; } set { SetInt(value ? 1 : 0); } }
@@ -113,6 +115,7 @@ public static class SaveData
 
 	public static string LastOpenTreasureHunt { get { return GetString(); } set { SetString(value); } }
 	public static string RegularPinataStart { get { return GetString(); } set { SetString(value); } }
+	public static string DailyWordDate { get { return GetString(); } set { SetString(value); } }
 
 	// A new player has never opened the free pinata, so it is ready at once.
 	public static string FreePinataStart

@@ -1,15 +1,17 @@
-// Stands in for the iTween library: MoveBy adds a tween to the object that moves it over frames, eased and looped as its hash asks.
+// Stands in for the iTween library: MoveBy and MoveTo add a tween to the object that moves it over frames, eased and looped as its hash asks.
 using System;
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	/// <summary>Seconds one pass of a tween takes; the hashes given carry no time.</summary>
+	/// <summary>Seconds one pass of a tween takes when its hash gives no "time".</summary>
 	const float Duration = 1f;
 
 	Vector3 from;
 	Vector3 to;
+	float duration = Duration;
+	bool local;
 	float delay;
 	bool easeInOutExpo;
 	bool pingPong;
@@ -37,6 +39,17 @@ public class iTween : MonoBehaviour
 		tween.pingPong = "pingPong".Equals(args["loopType"]);
 	}
 
+	/// <summary>Moves the object to "position" over "time" seconds, in its parent's space when "islocal" is true.</summary>
+	public static void MoveTo(GameObject target, Hashtable args)
+	{
+		iTween tween = target.AddComponent<iTween>();
+		tween.local = true.Equals(args["islocal"]);
+		tween.from = tween.local ? target.transform.localPosition : target.transform.position;
+		tween.to = (Vector3)args["position"];
+		tween.duration = args["time"] == null ? Duration : Number(args, "time");
+		tween.easeInOutExpo = "easeInOutExpo".Equals(args["easeType"]);
+	}
+
 	static float Number(Hashtable args, string key)
 	{
 		return args[key] == null ? 0f : Convert.ToSingle(args[key]);
@@ -49,15 +62,27 @@ public class iTween : MonoBehaviour
 		{
 			return;
 		}
-		float t = (elapsed - delay) / Duration;
+		float t = (elapsed - delay) / duration;
 		if (!pingPong && t >= 1f)
 		{
-			transform.position = to;
+			Place(to);
 			Destroy(this);
 			return;
 		}
 		t = pingPong ? Mathf.PingPong(t, 1f) : t;
-		transform.position = Vector3.Lerp(from, to, easeInOutExpo ? EaseInOutExpo(t) : t);
+		Place(Vector3.Lerp(from, to, easeInOutExpo ? EaseInOutExpo(t) : t));
+	}
+
+	void Place(Vector3 position)
+	{
+		if (local)
+		{
+			transform.localPosition = position;
+		}
+		else
+		{
+			transform.position = position;
+		}
 	}
 
 	static float EaseInOutExpo(float t)
