@@ -19,14 +19,9 @@ static class Ads
         }
         CytarenSdk.isShowGameAd = true;
         Momoyu.last_closed_banner_time = -180f;
-        Set(typeof(Momoyu), "last_fullVideo_time", -180f);
-        Set(typeof(Momoyu), "last_interstitial_time", -300f);
-        Set(typeof(Ersansan), "last_interstitial_time", -60f);
-    }
-
-    static void Set(Type type, string field, object value)
-    {
-        type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+        Field.Set(typeof(Momoyu), "last_fullVideo_time", -180f);
+        Field.Set(typeof(Momoyu), "last_interstitial_time", -300f);
+        Field.Set(typeof(Ersansan), "last_interstitial_time", -60f);
     }
 
     public static CytarenSdk AndroidSdk(AdSdkType type)

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,12 +17,7 @@ public class AwardsTests
         EngineHost.Reset();
         panel = EngineHost.Build<AwardsPanel>();
         tabs = EngineHost.Build<AwardTabSlots>().tabs;
-        Field(panel, "awardTabArray").SetValue(panel, tabs);
-    }
-
-    static FieldInfo Field(object target, string name)
-    {
-        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+        Field.Set(panel, "awardTabArray", tabs);
     }
 
     [Fact]
@@ -81,7 +75,7 @@ public class AwardsTests
     [Fact]
     public void TrophyTabShowsCompleteFromTheSave()
     {
-        AwardsPanel.TrophyChampionTab trophy = (AwardsPanel.TrophyChampionTab)Field(panel, "trophyChampionTab").GetValue(panel);
+        AwardsPanel.TrophyChampionTab trophy = Field.Get<AwardsPanel.TrophyChampionTab>(panel, "trophyChampionTab");
         panel.UpdateTabs();
         Assert.False(trophy.completedImage.gameObject.activeSelf);
         Assert.Equal("0%", trophy.completionPercentage.text);

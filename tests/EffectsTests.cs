@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -313,26 +312,5 @@ public class EffectsTests
         ads.gameObject.SetActive(true);
         EngineHost.RunFrames(180);
         Assert.True(ads.Content.activeSelf);
-    }
-}
-
-static class Field
-{
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-    /// <summary>Sets a field of an object, or a static field when target is a Type.</summary>
-    public static void Set(object target, string name, object value)
-    {
-        Find(target, name).SetValue(target is System.Type ? null : target, value);
-    }
-
-    public static T Get<T>(object target, string name)
-    {
-        return (T)Find(target, name).GetValue(target is System.Type ? null : target);
-    }
-
-    static FieldInfo Find(object target, string name)
-    {
-        return (target as System.Type ?? target.GetType()).GetField(name, Any);
     }
 }

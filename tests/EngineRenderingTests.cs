@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -54,8 +53,7 @@ public class EngineRenderingTests
     public void BlackAndWhiteBlitsThroughTwoTemporariesWithItsMaterialElseStraight()
     {
         BlackAndWhite effect = EngineHost.Build<BlackAndWhite>();
-        FieldInfo field = typeof(BlackAndWhite).GetField("BlackWhiteMaterial", BindingFlags.NonPublic | BindingFlags.Instance);
-        var material = (Material)field.GetValue(effect);
+        var material = Field.Get<Material>(effect, "BlackWhiteMaterial");
         var src = new RenderTexture { width = 8, height = 4 };
         var dest = new RenderTexture();
 
@@ -67,7 +65,7 @@ public class EngineRenderingTests
         Assert.Equal(new[] { new EngineHost.Blit(src, rt1, null), new EngineHost.Blit(rt1, rt2, material), new EngineHost.Blit(rt2, dest, null) }, EngineHost.Blits);
         Assert.Empty(EngineHost.HeldTemporaries);
 
-        field.SetValue(effect, null);
+        Field.Set(effect, "BlackWhiteMaterial", null);
         EngineHost.Blits.Clear();
         EngineHost.SendMessageToAll("OnRenderImage", src, dest);
         Assert.Equal(new EngineHost.Blit(src, dest, null), Assert.Single(EngineHost.Blits));

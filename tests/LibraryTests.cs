@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using TorriRo.IO;
 using UnityEngine;
 using Xunit;
@@ -12,7 +11,7 @@ public class LibraryTests
     public LibraryTests()
     {
         EngineHost.Reset();
-        ((IDictionary)typeof(AVFile).GetField("m_FakeFileIO", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        Field.Get<IDictionary>(typeof(AVFile), "m_FakeFileIO").Clear();
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,7 +12,7 @@ public class MenuTests
     public MenuTests()
     {
         EngineHost.Reset();
-        typeof(PluginInterface).GetField("googleAnalyticsInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Field.Set(typeof(PluginInterface), "googleAnalyticsInstance", null);
         NMenuManager.Manager = null;
         DailyTaskManager.Manager = null;
     }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,7 +11,7 @@ public class OutsideLibraryTests
         Umeng.Analytics.Calls.Clear();
         TransManager.instance = null;
         NavigationDots.Dots = null;
-        typeof(NavigationDots).GetField("currentPosition", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Field.Set(typeof(NavigationDots), "currentPosition", 0);
     }
 
     [Fact]

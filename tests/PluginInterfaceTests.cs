@@ -18,8 +18,8 @@ public class PluginInterfaceTests
             field.SetValue(null, null);
         }
         MenuCharacterSelect.Manager = null;
-        typeof(Singleton<VideoRewardHelper>).GetField("instance", Statics).SetValue(null, null);
-        typeof(AVMsgBox).GetField("m_Instance", Statics).SetValue(null, null);
+        Field.Set(typeof(Singleton<VideoRewardHelper>), "instance", null);
+        Field.Set(typeof(AVMsgBox), "m_Instance", null);
     }
 
     static List<AVHouseAd> Ads
@@ -63,7 +63,7 @@ public class PluginInterfaceTests
     static int[] Copies(string slot)
     {
         MultiHouseAd multi = EngineHost.Build<MultiHouseAd>();
-        typeof(MultiHouseAd).GetField("slot", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(multi, slot);
+        Field.Set(multi, "slot", slot);
         EngineHost.RunFrames(1);
         List<string> names = multi.transform.Cast<Transform>().Select(child => child.name).ToList();
         return new[] { names.Count(n => n.StartsWith("houseAd")), names.Count(n => n.StartsWith("navigationDot")) };

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -27,35 +26,25 @@ public class PrizeWheelTests
         PrizeWheel template = EngineHost.Build<PrizeWheel>();
         template.gameObject.SetActive(false);
         template.gameObject.AddComponent<Rigidbody2D>();
-        Field(template, "rectTransform").SetValue(template, template.transform);
-        Field(template, "prizeData").SetValue(template, Prizes.Select(JsonUtility.FromJson<PrizeWheel.PrizeData>).ToList());
+        Field.Set(template, "rectTransform", template.transform);
+        Field.Set(template, "prizeData", Prizes.Select(JsonUtility.FromJson<PrizeWheel.PrizeData>).ToList());
         for (int i = 0; i < 4; i++)
         {
-            EngineHost.Build<Image>().transform.SetParent(Get<GameObject>(template, "lightsParent").transform, false);
+            EngineHost.Build<Image>().transform.SetParent(Field.Get<GameObject>(template, "lightsParent").transform, false);
         }
-        GameObject piece = Get<GameObject>(template, "prizeCirclePiece");
+        GameObject piece = Field.Get<GameObject>(template, "prizeCirclePiece");
         piece.AddComponent<Image>();
         EngineHost.Build<Image>().transform.SetParent(piece.transform, false);
         foreach (string hidden in new[] { "prizeCirclePiece", "prizeLine" })
         {
-            Get<GameObject>(template, hidden).SetActive(false);
+            Field.Get<GameObject>(template, hidden).SetActive(false);
         }
-        Get<PrizeObject>(template, "prizeObjectTemplate").gameObject.SetActive(false);
+        Field.Get<PrizeObject>(template, "prizeObjectTemplate").gameObject.SetActive(false);
         template.moneyPopUp.gameObject.SetActive(false);
 
         wheel = Object.Instantiate(template);
         wheel.gameObject.SetActive(true);
         popUp = wheel.moneyPopUp;
-    }
-
-    static FieldInfo Field(object target, string name)
-    {
-        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-    }
-
-    static T Get<T>(object target, string name)
-    {
-        return (T)Field(target, name).GetValue(target);
     }
 
     [Fact]
@@ -71,7 +60,7 @@ public class PrizeWheelTests
         Random.InitState(1);
         wheel.SpinButtonClick();
         EngineHost.RunFrames(17, 0.25f);
-        int index = Get<int>(wheel, "whichIndex");
+        int index = Field.Get<int>(wheel, "whichIndex");
         Assert.Equal(1, index);
         Assert.Equal(270f, wheel.transform.localRotation.eulerAngles.z, 3);
         Assert.Equal(int.Parse(coinLabel), SaveData.Coins);
@@ -80,22 +69,22 @@ public class PrizeWheelTests
         Assert.False(wheel.spinning);
 
         EngineHost.RunFrames(1, 0.25f);
-        Assert.True(Get<GameObject>(popUp, "normalWindow").activeSelf);
+        Assert.True(Field.Get<GameObject>(popUp, "normalWindow").activeSelf);
         Assert.Equal("m_PinataExplosion", EngineHost.PlayedClips.Last().name);
         EngineHost.RunFrames(21, 0.25f);
         Assert.False(popUp.gameObject.activeSelf);
         EngineHost.RunFrames(1);
         Assert.Equal(0f, wheel.transform.localRotation.eulerAngles.z, 3);
-        Assert.True(Get<Button>(wheel, "spinButton").interactable);
+        Assert.True(Field.Get<Button>(wheel, "spinButton").interactable);
     }
 
     [Fact]
     public void JackpotPaysItsFixedAmountsAndARiggedSpinGivesFood()
     {
-        wheel.Reward(Get<System.Collections.Generic.List<PrizeWheel.PrizeData>>(wheel, "prizeData")[3]);
+        wheel.Reward(Field.Get<System.Collections.Generic.List<PrizeWheel.PrizeData>>(wheel, "prizeData")[3]);
         Assert.Equal(new[] { 20, 2000, 3, 1, 1 }, new[] { SaveData.Hammers, SaveData.Coins, SaveData.Gems, SaveData.SuperFood, SaveData.SuperToys });
         EngineHost.RunFrames(1, 0.25f);
-        Assert.True(Get<GameObject>(popUp, "jackpotWindow").activeSelf);
+        Assert.True(Field.Get<GameObject>(popUp, "jackpotWindow").activeSelf);
         popUp.gameObject.SetActive(false);
 
         wheel.SetRiggedPrize(true);
@@ -103,7 +92,7 @@ public class PrizeWheelTests
         wheel.ClosePopUp();
         Assert.True(wheel.gameObject.activeSelf);
         EngineHost.RunFrames(17, 0.25f);
-        Assert.Equal(2, Get<int>(wheel, "whichIndex"));
+        Assert.Equal(2, Field.Get<int>(wheel, "whichIndex"));
         Assert.Equal(5, SaveData.Food);
         Assert.Equal(180f, wheel.transform.localRotation.eulerAngles.z, 3);
         wheel.ClosePopUp();

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,11 +7,6 @@ public class SaveDataTests
     {
         EngineHost.Reset();
         MenuCharacterSelect.showAfterEmote = false;
-    }
-
-    static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
     }
 
     [Fact]
@@ -31,7 +25,7 @@ public class SaveDataTests
     public void FoodBallAnimsScalesBallAndBowlInAndOutAndSetsTheFlag()
     {
         FoodBallAnims anims = EngineHost.Build<FoodBallAnims>();
-        GameObject ball = Field<GameObject>(anims, "BallNode"), bowl = Field<GameObject>(anims, "BowlNode");
+        GameObject ball = Field.Get<GameObject>(anims, "BallNode"), bowl = Field.Get<GameObject>(anims, "BowlNode");
         ball.SetActive(false);
 
         anims.SetBallActive();

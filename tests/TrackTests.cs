@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using Paths = ResourcePaths.EnvPrefabs;
@@ -52,7 +51,7 @@ public class TrackTests
 
     static CarSceneryObject[] Cars(CarSceneryObjectManager manager)
     {
-        return (CarSceneryObject[])typeof(CarSceneryObjectManager).GetField("m_CarMeshes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+        return Field.Get<CarSceneryObject[]>(manager, "m_CarMeshes");
     }
 
     [Fact]
@@ -116,7 +115,7 @@ public class TrackTests
         var manager = EngineHost.Build<BMXResourceManager>();
         Assert.Same(manager, BMXResourceManager.Instance);
 
-        typeof(BMXResourceManager).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Field.Set(typeof(BMXResourceManager), "_Instance", null);
         Assert.Same(manager, BMXResourceManager.Instance);
     }
 }
