@@ -30,12 +30,6 @@ namespace UnityEngine
 			CallStatic(methodName, args);
 			return EngineHost.JavaReturn<ReturnType>(methodName);
 		}
-
-		public FieldType GetStatic<FieldType>(string fieldName)
-		{
-			CallStatic(fieldName);
-			return EngineHost.JavaReturn<FieldType>(fieldName);
-		}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -36,7 +36,7 @@ namespace UnityEngine
 			OpenedUrls.Clear();
 			QuitRequests = 0;
 			Time.timeAsDouble = Time.unscaledAsDouble = Time.realtimeAsDouble = 0;
-			Time.deltaTime = Time.unscaledDeltaTime = 0f;
+			Time.deltaTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			Application.platform = RuntimePlatform.WindowsEditor;
@@ -70,7 +70,6 @@ namespace UnityEngine
 			for (int frame = 0; frame < count; frame++)
 			{
 				Time.frameCount++;
-				Time.unscaledDeltaTime = deltaTime;
 				Time.deltaTime = deltaTime * Time.timeScale;
 				Time.timeAsDouble += Time.deltaTime;
 				Time.unscaledAsDouble += deltaTime;

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static float unscaledTime { get { return (float)unscaledAsDouble; } }
 		public static float realtimeSinceStartup { get { return (float)realtimeAsDouble; } }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}
@@ -100,7 +99,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 
 		public static void Save()
@@ -113,11 +111,6 @@ namespace UnityEngine
 		public static void Log(object message)
 		{
 			Write("Log", message);
-		}
-
-		public static void LogWarning(object message)
-		{
-			Write("Warning", message);
 		}
 
 		public static void LogError(object message)
@@ -158,11 +151,6 @@ namespace UnityEngine
 			asset.name = assetName;
 			loaded[(path, systemTypeInstance)] = asset;
 			return asset;
-		}
-
-		public static T Load<T>(string path) where T : Object
-		{
-			return Load(path, typeof(T)) as T;
 		}
 
 		public static void UnloadAsset(Object assetToUnload)
