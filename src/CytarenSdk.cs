@@ -57,7 +57,7 @@ public class CytarenSdk : MonoBehaviour
         if (Application.platform != RuntimePlatform.Android)
         {
             SimAdsStatus("RewardVideo", true);
-            _delegateEvent();
+            videoComplete = _delegateEvent;
             return;
         }
         switch (Instance.CurrentSdkType)

@@ -215,13 +215,21 @@ public class TransManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Records the outgoing text in the sb log and marks a reply as pending.
+    /// Records the outgoing text in the sb log, asks the device to translate it into targetLang
+    /// (other platforms only log it) and marks a reply as pending.
     /// </summary>
     public void SendDataToAndroid(string msg)
 	{
 		sb.Append("Send:" + msg + "\n");
 
-		Debug.Log("SendDataToAndroid" + msg);
+		if (Application.platform == RuntimePlatform.Android)
+		{
+			new AndroidJavaClass(AVAppConstants.AndroidPackageName + ".Translation").CallStatic("translate", msg, targetLang);
+		}
+		else
+		{
+			Debug.Log("SendDataToAndroid" + msg);
+		}
 		// Cleared before the coroutine yields, so WaitUntil cannot pass on the true value left by
 		// the previous reply.
 		BoolManager.TransFnish = false;

@@ -160,12 +160,16 @@ public class PluginInterfaceTests
         EngineHost.Build<VideoRewardHelper>();
         EngineHost.RunFrames(1);
         VideoRewardHelper helper = VideoRewardHelper.Instance;
+        EngineHost.Build<CytarenSdk>();
 
         helper.WatchVideoCoins();
+        Assert.Equal(0, SaveData.Coins);
+        EngineHost.SendMessageToAll("OnVideoComplete", "");
         Assert.Equal(1000, SaveData.Coins);
         Assert.Equal("你获得 1000 金币", box.m_Message.text);
         box.m_OkButton.onClick.Invoke();
         helper.WatchVideoGems();
+        EngineHost.SendMessageToAll("OnVideoComplete", "");
         Assert.Equal(1, SaveData.Gems);
         Assert.Equal("你获得  1 钻石", box.m_Message.text);
         Assert.Equal(2, EngineHost.PlayedClips.Count);
@@ -173,6 +177,7 @@ public class PluginInterfaceTests
         box.m_OkButton.onClick.Invoke();
         EngineHost.Network = NetworkReachability.NotReachable;
         helper.WatchVideoCoins();
+        EngineHost.SendMessageToAll("OnVideoComplete", "");
         Assert.Equal(1000, SaveData.Coins);
         Assert.Equal("No Internet Connection", box.m_Message.text);
 

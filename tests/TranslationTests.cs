@@ -12,15 +12,22 @@ public class TranslationTests
         BoolManager.TransFnish = false;
     }
 
-    [Fact]
-    public void EachTextIsSentAndItsReplyCachedAndShownUntilKeyCClearsPrefs()
+    static object[] LastSent()
     {
+        EngineHost.JavaCall call = EngineHost.JavaCalls[^1];
+        Assert.Equal(("com.torriro.petrun.Translation", "translate"), (call.Class, call.Method));
+        return call.Args;
+    }
+
+    [Fact]
+    public void EachTextIsSentInTheDevicesLanguageAndItsReplyCachedAndShownUntilKeyCClearsPrefs()
+    {
+        EngineHost.Platform = RuntimePlatform.Android;
         EngineHost.Language = SystemLanguage.French;
         var manager = EngineHost.Build<TransManager>();
         Assert.Same(manager, TransManager.instance);
-        Assert.Equal("fr", Field.Get<string>(manager, "targetLang"));
         string first = manager.all_gameTexts[0], second = manager.all_gameTexts[1];
-        Assert.Equal("Log: SendDataToAndroid" + first, EngineHost.Log[^1]);
+        Assert.Equal(new object[] { first, "fr" }, LastSent());
 
         var label = EngineHost.Build<Translator>();
         label.key = first;
@@ -28,13 +35,13 @@ public class TranslationTests
         TextMeshProUGUI pro = label.gameObject.AddComponent<TextMeshProUGUI>();
         text.text = pro.text = first;
         EngineHost.RunFrames(3);
-        Assert.Equal("Log: SendDataToAndroid" + first, EngineHost.Log.FindLast(line => line.Contains("Send")));
+        Assert.Single(EngineHost.JavaCalls);
         Assert.Equal(first, text.text);
 
         manager.ReceiveFromAndroid("Un mot par jour");
         Assert.Equal("Un mot par jour", PlayerPrefs.GetString(first));
         EngineHost.RunFrames(1);
-        Assert.Equal("Log: SendDataToAndroid" + second, EngineHost.Log.FindLast(line => line.Contains("Send")));
+        Assert.Equal(new object[] { second, "fr" }, LastSent());
         label.Translate();
         Assert.Equal(("Un mot par jour", "Un mot par jour"), (text.text, pro.text));
 
@@ -45,5 +52,12 @@ public class TranslationTests
         Assert.False(PlayerPrefs.HasKey(first));
         Assert.Equal("Changed", manager.GetTranslation(first));
         Assert.Null(manager.GetTranslation(second));
+
+        EngineHost.Reset();
+        TransManager.instance = null;
+        EngineHost.Platform = RuntimePlatform.Android;
+        EngineHost.Language = SystemLanguage.Korean;
+        EngineHost.Build<TransManager>();
+        Assert.Equal(new object[] { first, "en" }, LastSent());
     }
 }
