@@ -862,10 +862,8 @@ public class MenuTreasureHunt : IMenu {
 		StartCoroutine (AnimatedShow ());
 		awardsExclamationMark.SetActive(NMenuManager.Manager.m_MenuAwards.awardPanel.AwardReadyToCollect());
 
-		// rewardSet is read before getWeek, which can advance SaveData.RewardSet during a monthly
-		// reset.
-		rewardSet = SaveData.RewardSet;
 		getWeek ();
+		rewardSet = SaveData.RewardSet;
 
 		StartCoroutine (TimeLeftClock ());
 		ChangeWeekPanel (currentWeek);

@@ -109,6 +109,7 @@ public class MenuTests
         Assert.False(SaveData.WeekOneCompleted);
         Assert.Equal(0, SaveData.Week1TokenAmount);
         Assert.Equal(1, SaveData.RewardSet);
+        Assert.Equal(new[] { "2,500金币!", "大礼包!", "10个钻石!", "10个钻石!" }[week - 1], hunt.rewardDescriptionText.text);
         Assert.Equal(weeks / 4, SaveData.LastOpenTreasureHuntMonth);
 
         for (int i = 0; i < limit / 2; i++)
