@@ -152,6 +152,36 @@ public class PluginInterfaceTests
         Assert.InRange((At(set[61]) - DateTime.Now).TotalMinutes, 1.9, 2.0);
     }
 
+    /// <summary>A piñata reminder lands when the piñata is ready, or at the end of the quiet hours that began at 21:00.</summary>
+    static void AssertLandsWhenReady(object[] args, DateTime ready, int quietEnd)
+    {
+        bool quiet = ready.Hour >= 21 || ready.TimeOfDay <= TimeSpan.FromHours(quietEnd);
+        DateTime expected = quiet ? DateTime.Today.AddDays(1).AddHours(quietEnd) : ready;
+        Assert.InRange(At(args), expected.AddMinutes(-3), expected.AddMinutes(1));
+    }
+
+    [Fact]
+    public void PinataRemindersOnPauseLandWhenEachPinataIsReady()
+    {
+        EngineHost.Platform = RuntimePlatform.Android;
+        EngineHost.Build<MenuCharacterSelect>();
+        EngineHost.Build<ShowNotification>();
+        EngineHost.RunFrames(1);
+        SaveData.Pinatas = 1;
+        for (int minutesLeft = 30; minutesLeft < 360; minutesLeft += 60)
+        {
+            DateTime now = DateTime.Now;
+            SaveData.RegularPinataStart = now.AddMinutes(minutesLeft / 2 - 180).ToString();
+            SaveData.FreePinataStart = now.AddMinutes(minutesLeft - 360).ToString();
+            EngineHost.JavaCalls.Clear();
+            EngineHost.SendMessageToAll("OnApplicationPause", true);
+            Dictionary<int, object[]> set = Scheduled();
+            AssertLandsWhenReady(set[63], now.AddMinutes(minutesLeft / 2), 9);
+            AssertLandsWhenReady(set[64], now.AddMinutes(minutesLeft), 10);
+            Assert.Contains(67, set.Keys);
+        }
+    }
+
     [Fact]
     public void VideoRewardHelperGrantsCoinsAndGemsOnlyOnlineAndTellsOfAFailedVideo()
     {
