@@ -297,8 +297,8 @@ public class AwardsPanel : MonoBehaviour
 	// Function used to return the award level completion for complete once per run awards
 	float ReturnOneRunCompletion(int award, int level)
 	{
-		// Returns 1 only while the tier for this level is reached and unclaimed. It returns 0
-		// otherwise, including once the tier is claimed (2).
+		// Returns 100 (percent) only while the tier for this level is reached and unclaimed. It
+		// returns 0 otherwise, including once the tier is claimed (2).
 		UnityEngine.Vector3 vector = GetAwardComplete(award);
 
 		if (level == 0)
@@ -306,7 +306,7 @@ public class AwardsPanel : MonoBehaviour
 			// If the award level vector is 1, then it's complete
 			if (vector.x == 1)
 			{
-                return 1;
+                return 100;
 			}
 		}
 		else if (level == 1)
@@ -314,7 +314,7 @@ public class AwardsPanel : MonoBehaviour
 			// If the award level vector is 1, then it's complete
 			if (vector.y == 1)
 			{
-                return 1;
+                return 100;
 			}
 		}
 		else if (level == 2)
@@ -322,7 +322,7 @@ public class AwardsPanel : MonoBehaviour
 			// If the award level vector is 1, then it's complete
 			if (vector.z == 1)
 			{
-                return 1;
+                return 100;
 			}
 		}
         return 0;

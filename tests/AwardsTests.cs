@@ -73,6 +73,16 @@ public class AwardsTests
     }
 
     [Fact]
+    public void ALongRunReachesTheOncePerRunAwardInFull()
+    {
+        panel.CheckCompletion(2, 5000f);
+        panel.UpdateTabs();
+        Assert.Equal("100%", tabs[2].completionPercentage.text);
+        Assert.Equal(1f, tabs[2].completionFill.fillAmount);
+        Assert.True(tabs[2].collectRewardButton.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void TrophyTabShowsCompleteFromTheSave()
     {
         AwardsPanel.TrophyChampionTab trophy = Field.Get<AwardsPanel.TrophyChampionTab>(panel, "trophyChampionTab");
