@@ -17,7 +17,7 @@ public class LibraryTests
     [Fact]
     public void MathGroupsDigitsAndWorksThePlaneGeometry()
     {
-
+        Assert.Equal("1,234,567", AVMathFunctions.NumberCoder(1234567, ","));
         Vector2 turned = AVMathFunctions.RotatePoint(new Vector2(2f, 1f), new Vector2(1f, 1f), 90);
         Assert.Equal(1f, turned.x, 4);
         Assert.Equal(2f, turned.y, 4);
