@@ -186,7 +186,7 @@ public class ShowNotification : MonoBehaviour
             {
                 // The piñata cracks three hours after RegularPinataStart. DateTime.Parse throws if
                 // the stored text is not a date.
-                if (HasFallenInTimespan(System.DateTime.Now.Add(TimeUntilZero(DateTime.Parse(SaveData.RegularPinataStart), 3)).TimeOfDay, new TimeSpan(21, 0, 0), new TimeSpan(9, 0, 0)))
+                if (HasFallenInTimespan(DateTime.Parse(SaveData.RegularPinataStart).AddHours(3).TimeOfDay, new TimeSpan(21, 0, 0), new TimeSpan(9, 0, 0)))
                 {
                     SetTimedNotification(63, GetTimeUntilNotification(System.DateTime.Now.Day + 1, 9, 0), notifTitle, GetNotifMessage(4));
                 }
