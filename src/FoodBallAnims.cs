@@ -35,8 +35,12 @@ public class FoodBallAnims : MonoBehaviour
         if (scaleUp)
         {
             // Starts at zero before activating so the object never shows one frame at full size.
+            // The shrink below deactivates every child, so each one is activated again here.
             obj.transform.localScale = Vector3.zero;
-            obj.SetActive(true);
+            foreach (Transform child in obj.GetComponentsInChildren<Transform>(true))
+            {
+                child.gameObject.SetActive(true);
+            }
         }
         float t = 0;
         float timeAllowed = 1f;
@@ -58,7 +62,7 @@ public class FoodBallAnims : MonoBehaviour
         if (!scaleUp)
         {
             // Passing true also finds inactive children, and the list includes obj's own
-            // transform, so the root is deactivated too and the next scale-up must reactivate it.
+            // transform, so the root is deactivated too and the next scale-up reactivates them all.
             Transform[] children = obj.GetComponentsInChildren<Transform>(true);
             foreach (Transform child in children)
             {

@@ -867,7 +867,8 @@ public class MenuTreasureHunt : IMenu {
 
 		StartCoroutine (TimeLeftClock ());
 		ChangeWeekPanel (currentWeek);
-		panelViewing = currentWeek;
+		// Week 4 shares week 3's panel and reward, as in ClickWeek3.
+		panelViewing = currentWeek == 4 ? 3 : currentWeek;
 
 		canRunTimeLeft = true;
 

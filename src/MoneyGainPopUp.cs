@@ -20,8 +20,9 @@ public class MoneyGainPopUp : MonoBehaviour
         prizeValue.text = "x" + value;
         img.sprite = sprite;
 
-        // Both windows are hidden first so only the one passed to WaitToShow appears, even when
-        // the popup is reused while open.
+        // Both windows are hidden and the earlier show's waits stopped first so only the one passed
+        // to WaitToShow appears, with a full five seconds, even when the popup is reused while open.
+        StopAllCoroutines();
         normalWindow.SetActive(false);
         jackpotWindow.SetActive(false);
         gameObject.SetActive(true);
@@ -33,11 +34,12 @@ public class MoneyGainPopUp : MonoBehaviour
         obj.SetActive(true);
         GameAudioController.PlayPinataExplosion();
         // Each show starts its own five-second auto-close; it ends once the object is inactive,
-        // since disabling stops its coroutines.
+        // since disabling stops its coroutines, or when the popup is shown again.
         StartCoroutine(CloseSelf());
     }
 
     public void SetJackpot(){
+        StopAllCoroutines();
         normalWindow.SetActive(false);
         jackpotWindow.SetActive(false);
         gameObject.SetActive(true);

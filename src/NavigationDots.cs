@@ -43,6 +43,13 @@ public class NavigationDots : MonoBehaviour
 		Dots.Add (this);
 	}
 
+	void OnDestroy ()
+	{
+		// The list goes with the scene's dots, so a reloaded scene's first dot sets it up again.
+		Dots = null;
+		currentPosition = 0;
+	}
+
 	public static void MoveLeft ()
 	{
 		Dots [currentPosition].innerDot.SetActive (false);

@@ -29,6 +29,11 @@ public class NoJumpZone : MonoBehaviour {
 		// Zones register in Start, so a zone counts only once Start has run.
 		_JumpZones.Add(this);
 	}
+
+	private void OnDestroy()
+	{
+		_JumpZones.Remove(this);
+	}
 	
 	private bool IsVectorInZone(Vector3 position)
 	{

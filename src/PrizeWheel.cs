@@ -191,9 +191,16 @@ public class PrizeWheel : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Disabling stops the spin's coroutine, so the wheel is left ready for a new spin as the spin's
+	/// end would leave it.
+	/// </summary>
 	private void OnDisable()
 	{
 		spinning = false;
+		spinButton.interactable = true;
+		leftLight.SetActive(true);
+		rightLight.SetActive(true);
 	}
 
 	/// <summary>

@@ -110,7 +110,7 @@ public class ShowNotification : MonoBehaviour
 					}
 					else
 					{
-						PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Bribe", GetBribeString(i), 0);
+						PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Bribe", GetBribeString(i - 4), 0);
 					}
 				}
 				break;
@@ -172,10 +172,11 @@ public class ShowNotification : MonoBehaviour
             if (string.IsNullOrEmpty(SaveData.RegularPinataStart))
             {
                 // Quiet hours run from 21:00 to 09:00. If three hours from now falls in them, the
-                // reminder moves to 9:00 tomorrow; otherwise it fires in three hours.
+                // reminder moves to the next 9:00, today before 9:00 and else tomorrow; otherwise it
+                // fires in three hours.
                 if (HasFallenInTimespan(System.DateTime.Now.AddHours(3).TimeOfDay, new TimeSpan(21, 0, 0), new TimeSpan(9, 0, 0)))
                 {
-                    SetTimedNotification(62, GetTimeUntilNotification(System.DateTime.Now.Day + 1, 9, 0), notifTitle, GetNotifMessage(5));
+                    SetTimedNotification(62, GetTimeUntilNotification(System.DateTime.Now.Day + (System.DateTime.Now.Hour < 9 ? 0 : 1), 9, 0), notifTitle, GetNotifMessage(5));
                 }
                 else
                 {
@@ -188,13 +189,13 @@ public class ShowNotification : MonoBehaviour
                 // the stored text is not a date.
                 if (HasFallenInTimespan(DateTime.Parse(SaveData.RegularPinataStart).AddHours(3).TimeOfDay, new TimeSpan(21, 0, 0), new TimeSpan(9, 0, 0)))
                 {
-                    SetTimedNotification(63, GetTimeUntilNotification(System.DateTime.Now.Day + 1, 9, 0), notifTitle, GetNotifMessage(4));
+                    SetTimedNotification(63, GetTimeUntilNotification(System.DateTime.Now.Day + (System.DateTime.Now.Hour < 9 ? 0 : 1), 9, 0), notifTitle, GetNotifMessage(4));
                 }
                 else
                 {
                     TimeSpan timeLeft = TimeUntilZero(DateTime.Parse(SaveData.RegularPinataStart), 3);
                     // This turns the remaining time into a clock time. For example, 14:50 plus
-                    // 1h25m gives 15:75, which becomes 16:15.
+                    // 1h25m gives 15:75, which becomes 16:15; an hour past 23 falls on a later day.
                     int hour = System.DateTime.Now.Hour + timeLeft.Hours;
                     int min = System.DateTime.Now.Minute + timeLeft.Minutes;
                     if (min > 59)
@@ -202,7 +203,7 @@ public class ShowNotification : MonoBehaviour
                         hour++;
                         min -= 60;
                     }
-                    SetTimedNotification(63, GetTimeUntilNotification(hour, min), notifTitle, GetNotifMessage(4));
+                    SetTimedNotification(63, GetTimeUntilNotification(System.DateTime.Now.Day + timeLeft.Days + hour / 24, hour % 24, min), notifTitle, GetNotifMessage(4));
                 }
             }
         }
@@ -212,7 +213,7 @@ public class ShowNotification : MonoBehaviour
         {
             if (HasFallenInTimespan(System.DateTime.Now.AddHours(4).TimeOfDay, new TimeSpan(21, 0, 0), new TimeSpan(10, 0, 0)))
             {
-                SetTimedNotification(64, GetTimeUntilNotification(System.DateTime.Now.Day + 1, 10, 0), notifTitle, GetNotifMessage(6));
+                SetTimedNotification(64, GetTimeUntilNotification(System.DateTime.Now.Day + (System.DateTime.Now.Hour < 10 ? 0 : 1), 10, 0), notifTitle, GetNotifMessage(6));
             }
             else
             {
@@ -223,7 +224,7 @@ public class ShowNotification : MonoBehaviour
         {
             if (HasFallenInTimespan(DateTime.Parse(SaveData.FreePinataStart).AddHours(6).TimeOfDay, new TimeSpan(21, 0, 0), new TimeSpan(10, 0, 0)))
             {
-                SetTimedNotification(64, GetTimeUntilNotification(System.DateTime.Now.Day + 1, 10, 0), notifTitle, GetNotifMessage(6));
+                SetTimedNotification(64, GetTimeUntilNotification(System.DateTime.Now.Day + (System.DateTime.Now.Hour < 10 ? 0 : 1), 10, 0), notifTitle, GetNotifMessage(6));
             }
             else
             {
@@ -235,7 +236,7 @@ public class ShowNotification : MonoBehaviour
                     hour++;
                     min -= 60;
                 }
-                SetTimedNotification(64, GetTimeUntilNotification(hour, min), notifTitle, GetNotifMessage(6));
+                SetTimedNotification(64, GetTimeUntilNotification(System.DateTime.Now.Day + timeLeft.Days + hour / 24, hour % 24, min), notifTitle, GetNotifMessage(6));
             }
         }
 

@@ -33,7 +33,8 @@ public class TransManager : MonoBehaviour
     {
 		targetLang = InitializeSystemLanguage(Application.systemLanguage);
 
-		// The first instance becomes the shared one; any later copy has its GameObject destroyed.
+		// The first instance becomes the shared one; any later copy has its GameObject destroyed
+		// and sends nothing.
 		if(instance == null)
         {
 			instance = this;
@@ -41,7 +42,7 @@ public class TransManager : MonoBehaviour
 		else if(instance != this)
         {
 			Destroy(this.gameObject);
-		
+			return;
         }
 
 		DontDestroyOnLoad(this.gameObject);
@@ -127,7 +128,7 @@ public class TransManager : MonoBehaviour
             case SystemLanguage.Swedish:
                 return "en";
             case SystemLanguage.Thai:
-                return "ZH-TW";
+                return "th";
             case SystemLanguage.Turkish:
                 return "en";
             case SystemLanguage.Ukrainian:

@@ -28,7 +28,8 @@ public class WaitToShowCanvas : MonoBehaviour
 		float TIME_ALLOWED = 1f;
 		while (i < TIME_ALLOWED)
 		{
-			i += Time.deltaTime;
+			// Unscaled too, so the fade also runs while Time.timeScale is 0.
+			i += Time.unscaledDeltaTime;
 			float fill = i / TIME_ALLOWED;
 			txt.color = new Color(1f, 1f, 1f, fill);
 			yield return new WaitForEndOfFrame();

@@ -10,7 +10,7 @@ public class XmlSerializer {
 
 	/// <summary>
 	/// Writes data as XML to path, replacing any existing contents. Serializer exceptions are
-	/// caught, and true is returned once a writer exists.
+	/// caught and return false.
 	/// </summary>
 	public static bool Serialize<T> (T data, string path) {
 		if (!File.Exists (path)) {
@@ -33,6 +33,7 @@ public class XmlSerializer {
 				try {
 					xml.Serialize (writer, data);
 				} catch (Exception) {
+					return false;
 				}	
 				return true;
 			}

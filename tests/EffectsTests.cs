@@ -146,7 +146,7 @@ public class EffectsTests
         GameObject canvas = Field.Get<GameObject>(wait, "canvas");
         Text text = Field.Get<Text>(wait, "txt");
         canvas.SetActive(false);
-        Time.timeScale = 0.5f;
+        Time.timeScale = 0f;
         EngineHost.RunFrames(17, 0.1f);
         Assert.False(canvas.activeSelf);
         Assert.Equal(0f, text.color.a);
@@ -243,6 +243,9 @@ public class EffectsTests
         Assert.True(NoJumpZone.IsInNoJumpZone(new Vector3(11f, 0f, 0f)));
         Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(12f, 0f, 0f)));
         zone.gameObject.SetActive(false);
+        Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(11f, 0f, 0f)));
+        zone.gameObject.SetActive(true);
+        Object.Destroy(zone.gameObject);
         Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(11f, 0f, 0f)));
     }
 

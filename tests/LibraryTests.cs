@@ -49,6 +49,7 @@ public class LibraryTests
             Assert.True(XmlSerializer.Serialize(new[] { "a long first save", "b" }, path));
             Assert.True(XmlSerializer.Serialize(new[] { "c" }, path));
             Assert.Equal(new[] { "c" }, XmlSerializer.Deserialize<string[]>(path));
+            Assert.False(XmlSerializer.Serialize(new[] { "\u0001" }, path));
 
             File.WriteAllText(path, "<broken");
             Assert.Null(XmlSerializer.Deserialize<string[]>(path));

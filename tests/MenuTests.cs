@@ -185,6 +185,15 @@ public class MenuTests
                 Assert.False(hunt.claimRewardButton.gameObject.activeSelf);
             }
         }
+
+        // In the cycle's fourth week the menu opens on week 3's panel, whose claim pays week 3's reward.
+        Field.Set(hunt, "startDate", DateTime.Now.AddDays(-22));
+        SaveData.Week3RewardClaimed = false;
+        hunt.Show();
+        int coins = SaveData.Coins;
+        hunt.claimRewardButton.onClick.Invoke();
+        Assert.Equal(coins + 10000, SaveData.Coins);
+        Assert.True(SaveData.Week3RewardClaimed);
     }
 
     [Fact]

@@ -65,6 +65,17 @@ public class OutsideLibraryTests
             Assert.Equal(0.5f, scroll.horizontalNormalizedPosition);
         }
         Assert.Equal(new[] { false, true, false, false }, NavigationDots.Dots.Select(d => d.transform.GetChild(0).gameObject.activeSelf));
+
+        // The scene loaded again: its dots start over from the first and follow its own scroll.
+        foreach (NavigationDots dot in NavigationDots.Dots.ToArray())
+        {
+            Object.Destroy(dot.gameObject);
+        }
+        NavigationDots reloaded = EngineHost.Build<NavigationDots>();
+        Object.Instantiate(reloaded.gameObject);
+        reloaded.GetComponentInChildren<ScrollRect>().horizontalNormalizedPosition = 1f;
+        EngineHost.RunFrames(1);
+        Assert.Equal(new[] { 50f, 60f }, Heights());
     }
 
     static float[] Heights()

@@ -152,11 +152,11 @@ public class PluginInterfaceTests
         Assert.InRange((At(set[61]) - DateTime.Now).TotalMinutes, 1.9, 2.0);
     }
 
-    /// <summary>A piñata reminder lands when the piñata is ready, or at the end of the quiet hours that began at 21:00.</summary>
+    /// <summary>A piñata reminder lands when the piñata is ready, or at the end of the quiet hours (from 21:00) it is ready in.</summary>
     static void AssertLandsWhenReady(object[] args, DateTime ready, int quietEnd)
     {
         bool quiet = ready.Hour >= 21 || ready.TimeOfDay <= TimeSpan.FromHours(quietEnd);
-        DateTime expected = quiet ? DateTime.Today.AddDays(1).AddHours(quietEnd) : ready;
+        DateTime expected = quiet ? ready.Date.AddDays(ready.Hour >= 21 ? 1 : 0).AddHours(quietEnd) : ready;
         Assert.InRange(At(args), expected.AddMinutes(-3), expected.AddMinutes(1));
     }
 
@@ -180,6 +180,13 @@ public class PluginInterfaceTests
             AssertLandsWhenReady(set[64], now.AddMinutes(minutesLeft), 10);
             Assert.Contains(67, set.Keys);
         }
+
+        // A start ahead of the clock, as after the device's time is set back, makes the free piñata ready on a later day.
+        DateTime tomorrowNoon = DateTime.Today.AddDays(1).AddHours(12);
+        SaveData.FreePinataStart = tomorrowNoon.AddHours(-6).ToString();
+        EngineHost.JavaCalls.Clear();
+        EngineHost.SendMessageToAll("OnApplicationPause", true);
+        AssertLandsWhenReady(Scheduled()[64], tomorrowNoon, 10);
     }
 
     [Fact]

@@ -85,6 +85,12 @@ public class PrizeWheelTests
         Assert.Equal(new[] { 20, 2000, 3, 1, 1 }, new[] { SaveData.Hammers, SaveData.Coins, SaveData.Gems, SaveData.SuperFood, SaveData.SuperToys });
         EngineHost.RunFrames(1, 0.25f);
         Assert.True(Field.Get<GameObject>(popUp, "jackpotWindow").activeSelf);
+        // Shown again while open, the popup keeps the new prize for its own five seconds.
+        EngineHost.RunFrames(12, 0.25f);
+        popUp.SetValue(5, null, "Food");
+        EngineHost.RunFrames(13, 0.25f);
+        Assert.True(Field.Get<GameObject>(popUp, "normalWindow").activeSelf);
+        Assert.False(Field.Get<GameObject>(popUp, "jackpotWindow").activeSelf);
         popUp.gameObject.SetActive(false);
 
         wheel.SetRiggedPrize(true);
@@ -97,5 +103,10 @@ public class PrizeWheelTests
         Assert.Equal(180f, wheel.transform.localRotation.eulerAngles.z, 3);
         wheel.ClosePopUp();
         Assert.False(wheel.gameObject.activeSelf);
+
+        // Closed while its popup was still up, the wheel opens again ready for a new spin.
+        wheel.gameObject.SetActive(true);
+        Assert.True(Field.Get<Button>(wheel, "spinButton").interactable);
+        Assert.True(Field.Get<GameObject>(wheel, "leftLight").activeSelf);
     }
 }

@@ -26,6 +26,8 @@ public class SaveDataTests
     {
         FoodBallAnims anims = EngineHost.Build<FoodBallAnims>();
         GameObject ball = Field.Get<GameObject>(anims, "BallNode"), bowl = Field.Get<GameObject>(anims, "BowlNode");
+        GameObject ballVisual = new GameObject("Visual");
+        ballVisual.transform.SetParent(ball.transform, false);
         ball.SetActive(false);
 
         anims.SetBallActive();
@@ -44,6 +46,10 @@ public class SaveDataTests
         EngineHost.RunFrames(4, 0.05f);
         Assert.False(ball.activeSelf);
         Assert.Equal(Vector3.zero, ball.transform.localScale);
+        Assert.False(ballVisual.activeSelf);
         Assert.True(bowl.activeSelf);
+
+        anims.SetBallActive();
+        Assert.True(ballVisual.activeSelf);
     }
 }

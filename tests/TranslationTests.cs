@@ -57,7 +57,18 @@ public class TranslationTests
         TransManager.instance = null;
         EngineHost.Platform = RuntimePlatform.Android;
         EngineHost.Language = SystemLanguage.Korean;
-        EngineHost.Build<TransManager>();
+        EngineHost.Build<TransManager>().ReceiveFromAndroid("Daily");
         Assert.Equal(new object[] { first, "en" }, LastSent());
+        // A second copy, as a reloaded scene makes, leaves the first one's texts and replies alone.
+        EngineHost.Build<TransManager>();
+        EngineHost.RunFrames(1);
+        Assert.Equal(new object[] { second, "en" }, LastSent());
+
+        EngineHost.Reset();
+        TransManager.instance = null;
+        EngineHost.Platform = RuntimePlatform.Android;
+        EngineHost.Language = SystemLanguage.Thai;
+        EngineHost.Build<TransManager>();
+        Assert.Equal(new object[] { first, "th" }, LastSent());
     }
 }

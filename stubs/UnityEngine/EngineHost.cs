@@ -36,7 +36,7 @@ namespace UnityEngine
 			OpenedUrls.Clear();
 			QuitRequests = 0;
 			Time.timeAsDouble = Time.unscaledAsDouble = Time.realtimeAsDouble = 0;
-			Time.deltaTime = 0f;
+			Time.deltaTime = Time.unscaledDeltaTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			Application.platform = RuntimePlatform.WindowsEditor;
@@ -71,6 +71,7 @@ namespace UnityEngine
 			{
 				Time.frameCount++;
 				Time.deltaTime = deltaTime * Time.timeScale;
+				Time.unscaledDeltaTime = deltaTime;
 				Time.timeAsDouble += Time.deltaTime;
 				Time.unscaledAsDouble += deltaTime;
 				Time.realtimeAsDouble += deltaTime;

@@ -19,6 +19,7 @@ namespace UnityEngine
 		public static float unscaledTime { get { return (float)unscaledAsDouble; } }
 		public static float realtimeSinceStartup { get { return (float)realtimeAsDouble; } }
 		public static float deltaTime { get; internal set; }
+		public static float unscaledDeltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}
