@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dg.Serialization;
 
 // intentionally not serializable
 public class BMXEnvironmentAssetData

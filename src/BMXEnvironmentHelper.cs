@@ -1,4 +1,3 @@
-using Dg.Serialization;
 using UnityEngine;
 
 public class BMXEnvironmentHelper

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dg.Serialization;
 
 [System.Serializable]
 public class CellCollisionArea
