@@ -72,8 +72,6 @@ public class PluginInterfaceAndroid : PluginInterface
 
 	private T CallStaticNativeCode<T>(string javaClass, string functionName, params object[] args)
 	{
-		T result;
-		result = new AndroidJavaClass(javaClass).CallStatic<T>(functionName, args);
-		return result;
+		return new AndroidJavaClass(javaClass).CallStatic<T>(functionName, args);
 	}
 }
