@@ -386,8 +386,7 @@ public class AwardsPanel : MonoBehaviour
                 i = Math.Min(Math.Min(Math.Min(SaveData.Magnet, SaveData.DoubleJump), SaveData.DoubleScore), SaveData.CoinBoost);
                 break;
             case 12:
-                int day = PlayerPrefs.GetInt("CurrentDay");
-                i = day;
+                i = PlayerPrefs.GetInt("CurrentDay");
                 break;
             case 13:
                 i = 0;                                      //UNUSED has own script
@@ -477,9 +476,7 @@ public class AwardsPanel : MonoBehaviour
         completeMissions += (Mission.MissionList[missionC].IsComplete) ? 1 : 0;
 
         // Multiplying by 3 as we always check Missions in Sets of 3
-        int currentMissions = ((Mission.CurrentRank - 1) * 3) + completeMissions;
-
-        return (currentMissions);
+        return ((Mission.CurrentRank - 1) * 3) + completeMissions;
     }
 
     // Function used to set the completion of each award level
