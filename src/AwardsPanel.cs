@@ -24,7 +24,7 @@ public class AwardsPanel : MonoBehaviour
     private bool createArraysOnce;              //Used to stop spam of the Create Arrays function
     private bool canCollectAward;               //Used to check whether an award can be collected
     private bool collectRewardOnce = false;
-    private int deleg = 0;
+    private int collectClickCount = 0;
 
     private void Start()
     {
@@ -126,7 +126,7 @@ public class AwardsPanel : MonoBehaviour
                 {
                     collectRewardOnce = true;
                     CollectRewardOnClick(tempI, lvReward);
-                    deleg++;
+                    collectClickCount++;
                 });    
             }
             #endregion
@@ -333,35 +333,35 @@ public class AwardsPanel : MonoBehaviour
     {
         // Starts at -1 so an unknown award index flags nothing. GetLevelCondition returns zero for
         // such an index, and -1 is below 0.
-        float i = -1;
+        float progress = -1;
 
         switch (award)
         {
             case 0:
-                i = SaveData.TotalRuns;
+                progress = SaveData.TotalRuns;
                 break;
             case 1:
-                i = SaveData.CoinsCollected;
+                progress = SaveData.CoinsCollected;
                 break;
             case 2:
                 // Per-run awards get 0 here, which is below every threshold, so this method never
                 // flags them. The public overload taking a parameter can.
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 3:
-                i = SaveData.TotalGiftBoxesOpened;
+                progress = SaveData.TotalGiftBoxesOpened;
                 break;
             case 4:
-                i = SaveData.TotalTreasureHuntTokensCollected;
+                progress = SaveData.TotalTreasureHuntTokensCollected;
                 break;
             case 5:
-                i = SaveData.TotalHeadstartsUsed;
+                progress = SaveData.TotalHeadstartsUsed;
                 break;
             case 6:
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 7:
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 8:
                 // Recounts unlocked pets and writes the total back to SaveData, which
@@ -373,38 +373,38 @@ public class AwardsPanel : MonoBehaviour
                         petsUnlocked += 1;
                 }
                 SaveData.TotalPetsUnlocked = petsUnlocked;
-                i = SaveData.TotalPetsUnlocked;
+                progress = SaveData.TotalPetsUnlocked;
                 break;
             case 9:
-                i = SaveData.TotalPowerupsCollected;
+                progress = SaveData.TotalPowerupsCollected;
                 break;
             case 10:
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 11:
                 // The lowest powerup level decides the tier, so all four powerups must reach it.
-                i = Math.Min(Math.Min(Math.Min(SaveData.Magnet, SaveData.DoubleJump), SaveData.DoubleScore), SaveData.CoinBoost);
+                progress = Math.Min(Math.Min(Math.Min(SaveData.Magnet, SaveData.DoubleJump), SaveData.DoubleScore), SaveData.CoinBoost);
                 break;
             case 12:
-                i = PlayerPrefs.GetInt("CurrentDay");
+                progress = PlayerPrefs.GetInt("CurrentDay");
                 break;
             case 13:
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 14:
-                i = CurrentMissionsComplete();
+                progress = CurrentMissionsComplete();
                 break;
             case 15:
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 16:
-                i = 0;                                      //UNUSED has own script
+                progress = 0;                               //UNUSED has own script
                 break;
             case 17:
-                i = SaveData.TotalMegaGiftBoxesOpened;
+                progress = SaveData.TotalMegaGiftBoxesOpened;
                 break;
             case 18:
-                i = 0;
+                progress = 0;
                 break;
         }
 
@@ -413,19 +413,19 @@ public class AwardsPanel : MonoBehaviour
         // tested independently, so one check can flag several at once.
         if (currentVector.x == 0)
         {
-            if (i >= GetLevelCondition(award).x)
+            if (progress >= GetLevelCondition(award).x)
                 currentVector.x = 1;
         }
 
         if (currentVector.y == 0)
         {
-            if (i >= GetLevelCondition(award).y)
+            if (progress >= GetLevelCondition(award).y)
                 currentVector.y = 1;
         }
 
         if (currentVector.z == 0)
         {
-            if (i >= GetLevelCondition(award).z)
+            if (progress >= GetLevelCondition(award).z)
                 currentVector.z = 1;
         }
 
