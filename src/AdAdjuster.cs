@@ -30,27 +30,27 @@ public class AdAdjuster : MonoBehaviour
 
     private float CalculateBannerHeight()
     {
-        float f;
+        float height;
         // Density scale rounds dpi/160, e.g. 480 dpi gives 3, so a 2000px screen falls to the last
         // branch, 300.
         if (Screen.height <= 400 * Mathf.RoundToInt(Screen.dpi / 160f))
-            f = 32 * Mathf.RoundToInt(Screen.dpi / 160f);
+            height = 32 * Mathf.RoundToInt(Screen.dpi / 160f);
         else if (Screen.height <= 720 * Mathf.RoundToInt(Screen.dpi / 160f))
-            f = 40 * Mathf.RoundToInt(Screen.dpi / 160f);
+            height = 40 * Mathf.RoundToInt(Screen.dpi / 160f);
         else
-            f = 100 * Mathf.RoundToInt(Screen.dpi / 160f);
+            height = 100 * Mathf.RoundToInt(Screen.dpi / 160f);
 
 
         // Integer division: 1080x2160 gives 2, but 1080x2000 gives 1.
-        float r = Screen.height / Screen.width;
+        float heightToWidth = Screen.height / Screen.width;
 
         // Screens at least twice as tall as wide always use 50 times the scale.
-        if (r >= 2)
+        if (heightToWidth >= 2)
         {
-            f = 50 * Mathf.RoundToInt(Screen.dpi / 160f);
+            height = 50 * Mathf.RoundToInt(Screen.dpi / 160f);
         }
 
-        return f;
+        return height;
 
 
     }
