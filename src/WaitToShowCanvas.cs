@@ -24,13 +24,13 @@ public class WaitToShowCanvas : MonoBehaviour
 		yield return new WaitForSecondsRealtime(1.8f);
 		canvas.SetActive(true);
 
-		float i = 0f;
+		float elapsed = 0f;
 		float TIME_ALLOWED = 1f;
-		while (i < TIME_ALLOWED)
+		while (elapsed < TIME_ALLOWED)
 		{
 			// Unscaled too, so the fade also runs while Time.timeScale is 0.
-			i += Time.unscaledDeltaTime;
-			float fill = i / TIME_ALLOWED;
+			elapsed += Time.unscaledDeltaTime;
+			float fill = elapsed / TIME_ALLOWED;
 			txt.color = new Color(1f, 1f, 1f, fill);
 			yield return new WaitForEndOfFrame();
 		}
