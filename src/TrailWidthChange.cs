@@ -3,7 +3,7 @@ using UnityEngine;
 public class TrailWidthChange : MonoBehaviour
 {
     private TrailRenderer trRen;
-    private float diff, pp;
+    private float diff, width;
 
     [SerializeField] private float widthSmall = 0.1f;
     [SerializeField] private float widthLarge = 0.5f;
@@ -19,7 +19,7 @@ public class TrailWidthChange : MonoBehaviour
         diff = widthLarge - widthSmall;
         // PingPong yields 0..diff, so width runs widthSmall..widthLarge; defaults go 0.1 to 0.5
         // and back every 0.8s.
-        pp = Mathf.PingPong(Time.time * speed, diff) + widthSmall; //트레일 커졌다가 작아졌다가
-        trRen.widthMultiplier = pp;
+        width = Mathf.PingPong(Time.time * speed, diff) + widthSmall; //트레일 커졌다가 작아졌다가
+        trRen.widthMultiplier = width;
     }
 }
