@@ -155,7 +155,7 @@ namespace Umeng
 			// Layout: tag byte, int32 count, then for each entry a length-prefixed key and the
 			// child's own serialization.
 			aWriter.Write((byte)JSONBinaryTag.Class);
-			aWriter.Write((int)m_Dict.Count);
+			aWriter.Write(m_Dict.Count);
 			foreach (string K in m_Dict.Keys)
 			{
 				aWriter.Write(K);
