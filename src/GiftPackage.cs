@@ -53,15 +53,15 @@ public class GiftPackage : MonoBehaviour
     }
     void InitImages()
     {
-        // Random.Range with ints excludes the upper bound, so num stays a valid index; an empty
+        // Random.Range with ints excludes the upper bound, so index stays a valid index; an empty
         // array throws on the sprite lookup.
-        int num = Random.Range(0, petImages.Length);
-        petImage.sprite = petImages[num];
-        petnum = num;
+        int index = Random.Range(0, petImages.Length);
+        petImage.sprite = petImages[index];
+        petnum = index;
 
-        num = Random.Range(0, toolsImages.Length);
-        toolsImage.sprite = toolsImages[num];
-        toolnum = num;
+        index = Random.Range(0, toolsImages.Length);
+        toolsImage.sprite = toolsImages[index];
+        toolnum = index;
 
     }
 
