@@ -42,7 +42,7 @@ public class ArrowPhysics : MonoBehaviour
         {
             t += Time.deltaTime / timeAllowed * 10;
             // Lerp is not clamped to 1 here, so the last frame can step slightly past the target.
-            transform.localRotation = Quaternion.Euler(LerpAndLog(currRot, maxArrowRotation, t));
+            transform.localRotation = Quaternion.Euler(LerpAndFixRotation(currRot, maxArrowRotation, t));
             yield return null;
         }
         // Kept in swingDOWN so a new trigger can stop the return swing too.
@@ -61,7 +61,7 @@ public class ArrowPhysics : MonoBehaviour
         while (t < timeAllowed)
         {
             t += Time.deltaTime / timeAllowed * 5;
-            transform.localRotation = Quaternion.Euler(LerpAndLog(currRot, Vector3.zero, t));
+            transform.localRotation = Quaternion.Euler(LerpAndFixRotation(currRot, Vector3.zero, t));
             yield return null;
         }
         t = 0;
@@ -69,7 +69,7 @@ public class ArrowPhysics : MonoBehaviour
         while (t < timeAllowed)
         {
             t += Time.deltaTime / timeAllowed * 10;
-            transform.localRotation = Quaternion.Euler(LerpAndLog(currRot, minArrowRotation, t));
+            transform.localRotation = Quaternion.Euler(LerpAndFixRotation(currRot, minArrowRotation, t));
             yield return null;
         }
 
@@ -77,11 +77,11 @@ public class ArrowPhysics : MonoBehaviour
         while (t < timeAllowed)
         {
             t += Time.deltaTime / timeAllowed * 10;
-            transform.localRotation = Quaternion.Euler(LerpAndLog(minArrowRotation, Vector3.zero, t));
+            transform.localRotation = Quaternion.Euler(LerpAndFixRotation(minArrowRotation, Vector3.zero, t));
             yield return null;
         }
     }
-    private Vector3 LerpAndLog(Vector3 a, Vector3 b, float t)
+    private Vector3 LerpAndFixRotation(Vector3 a, Vector3 b, float t)
     {
         var v = Vector3.Lerp(a, b, t);
         FixRotation(ref v);
