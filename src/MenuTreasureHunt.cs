@@ -610,8 +610,8 @@ public class MenuTreasureHunt : IMenu {
 		var timeNow = DateTime.Now;
 		// The current week ends (weekTime + 1) * 7 days after startDate. Example: weekTime 4 ends
 		// 35 days after the start.
-		int daysLeft = (weekTime + 1) * 7;
-		DateTime endTime = startDate.AddDays (daysLeft);
+		int daysToWeekEnd = (weekTime + 1) * 7;
+		DateTime endTime = startDate.AddDays (daysToWeekEnd);
 
 		TimeSpan diffResult =  endTime - timeNow;
 		string timeLeft = string.Empty;
