@@ -10,30 +10,30 @@ public static class PoolingManager
 
 	public static AVManagedGameObject Create(GameObject prefab)
 	{
-		AVManagedGameObject obj;
+		AVManagedGameObject managedObject;
 		if (m_Pools.TryGetValue(prefab, out Stack<AVManagedGameObject> pool) && pool.Count > 0)
 		{
-			obj = pool.Pop();
-			obj.gameObject.SetActive(true);
+			managedObject = pool.Pop();
+			managedObject.gameObject.SetActive(true);
 		}
 		else
 		{
-			obj = new AVManagedGameObject(Object.Instantiate(prefab));
-			obj.prefab = prefab;
+			managedObject = new AVManagedGameObject(Object.Instantiate(prefab));
+			managedObject.prefab = prefab;
 		}
-		obj.activeInScene = true;
-		return obj;
+		managedObject.activeInScene = true;
+		return managedObject;
 	}
 
-	public static void Recycle(AVManagedGameObject obj)
+	public static void Recycle(AVManagedGameObject managedObject)
 	{
-		obj.gameObject.SetActive(false);
-		obj.activeInScene = false;
-		if (!m_Pools.TryGetValue(obj.prefab, out Stack<AVManagedGameObject> pool))
+		managedObject.gameObject.SetActive(false);
+		managedObject.activeInScene = false;
+		if (!m_Pools.TryGetValue(managedObject.prefab, out Stack<AVManagedGameObject> pool))
 		{
 			pool = new Stack<AVManagedGameObject>();
-			m_Pools[obj.prefab] = pool;
+			m_Pools[managedObject.prefab] = pool;
 		}
-		pool.Push(obj);
+		pool.Push(managedObject);
 	}
 }
