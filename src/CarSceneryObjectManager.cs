@@ -39,7 +39,7 @@ public class CarSceneryObjectManager : MonoBehaviour
 				break;
 			}
 
-			m_CarMeshes[i].Timer = (float)i * (1f/numCars);
+			m_CarMeshes[i].Timer = i * (1f/numCars);
 		}
 	
 		// Places the cars at once so they do not show at the prefab's position for one frame.
@@ -89,22 +89,22 @@ public class CarSceneryObjectManager : MonoBehaviour
 	{
 		Vector3 cellpos = CurrentCell.CellPosition;
 		// Maps Timer 0..1 onto -19.995..+19.995 about the cell centre; Timer 0.5 gives 0.
-		float newval = car.Timer * 39.99f - 19.995f;
+		float offset = car.Timer * 39.99f - 19.995f;
 	
 		switch (CurrentCell.CellDirection)
 		{
 		case enCellDir.North:
 			// North and South cells move cars along x; East and West move them along z.
-			cellpos.x += newval;
+			cellpos.x += offset;
 			break;
 		case enCellDir.East:
-			cellpos.z += newval; 
+			cellpos.z += offset; 
 			break;
 		case enCellDir.West:
-			cellpos.z += newval;
+			cellpos.z += offset;
 			break;
 		case enCellDir.South:
-			cellpos.x += newval; 
+			cellpos.x += offset; 
 			break;
 		}
 	
