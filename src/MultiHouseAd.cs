@@ -20,7 +20,7 @@ public class MultiHouseAd : MonoBehaviour
         // 0 slots make 2.
         for(int i=0; i< Mathf.Max(numAdSlots,minHouseAds) -1;i++)
         {
-            GameObject go =Instantiate(houseAdObjectToDuplicate, houseAdObjectToDuplicate.transform.parent);
+            Instantiate(houseAdObjectToDuplicate, houseAdObjectToDuplicate.transform.parent);
             if (navigationDotToDuplicate != null)
             {
                 Instantiate(navigationDotToDuplicate, navigationDotToDuplicate.transform.parent);
