@@ -39,15 +39,15 @@ public class DailyTaskPanel : MonoBehaviour
         // word.
         string word = DailyTaskManager.Manager.GetCurrentWord().ToUpper();
         wordBack.text = word;
-        string currentWord = string.Empty;
+        string collectedLetters = string.Empty;
         for (int i = 0; i < word.Length; i++)
         {
             if (i < DailyTaskManager.Manager.GetNumLettersCollected())
             {
-                currentWord += word[i];
+                collectedLetters += word[i];
             }
         }
-        LettersLabel.text = currentWord;
+        LettersLabel.text = collectedLetters;
 
     }	
     /// <summary>
@@ -789,10 +789,10 @@ public class DailyTaskPanel : MonoBehaviour
             // Single-digit values get a leading zero so each field is two characters wide. For
             // example, 5 hours, 7 minutes and 42 seconds shows as "05:07:42".
             string hours =  (span.Hours.ToString().Length != 1 ?   string.Empty : "0") + span.Hours;
-            string miniutes = (span.Minutes.ToString().Length != 1 ?   string.Empty : "0") + span.Minutes;
+            string minutes = (span.Minutes.ToString().Length != 1 ?   string.Empty : "0") + span.Minutes;
             string seconds = (span.Seconds.ToString().Length != 1 ? string.Empty : "0") + span.Seconds;
 
-            TimeRemainingLabel.text = hours + ":" + miniutes + ":" + seconds;
+            TimeRemainingLabel.text = hours + ":" + minutes + ":" + seconds;
 	    }
 	}
 
