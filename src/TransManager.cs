@@ -159,11 +159,11 @@ public class TransManager : MonoBehaviour
         }
 		else
         {
-			string name;
-			// TryGetValue leaves name null for a missing key, so an unknown key returns null here
+			string translation;
+			// TryGetValue leaves translation null for a missing key, so an unknown key returns null here
 			// instead of throwing.
-			dic_all_gameTexts.TryGetValue(key, out name);
-			if(name != null)
+			dic_all_gameTexts.TryGetValue(key, out translation);
+			if(translation != null)
             {
 				return dic_all_gameTexts[key];
 
