@@ -60,7 +60,7 @@ public class ShowNotification : MonoBehaviour
         return 0;
     }
 
-	IEnumerator LogFromNotificationEvent(int i)
+	IEnumerator LogFromNotificationEvent(int notificationId)
 	{
 		// Waits five seconds of real time, which Time.timeScale does not affect, before logging
 		// the launch.
@@ -69,7 +69,7 @@ public class ShowNotification : MonoBehaviour
 		// The ids match the ones passed to SetTimedNotification. 60 to 68 are piñata, weekend and
 		// happiness reminders, 1 is the daily word and 2 is the next-day reminder. Any other id is
 		// logged as a bribe.
-		switch (i) {
+		switch (notificationId) {
 			case 60:
 				PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Pinata", "active_Pin Cracked", 0);
 				break;
@@ -98,19 +98,19 @@ public class ShowNotification : MonoBehaviour
 				PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Happiness", "VeryUnhappy", 0);
 				break;
 			default:
-				if (i == 1)
+				if (notificationId == 1)
 				{
 					PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Daily Reward", GetNotifMessage(1), 0);
 				}
 				else
 				{
-					if (i == 2)
+					if (notificationId == 2)
 					{
 						PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "24 Hour", GetNotifMessage(2), 0);
 					}
 					else
 					{
-						PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Bribe", GetBribeString(i - 4), 0);
+						PluginInterface.GoogleAnalyticsInstance.LogEvent("Notification", "Bribe", GetBribeString(notificationId - 4), 0);
 					}
 				}
 				break;
@@ -161,8 +161,8 @@ public class ShowNotification : MonoBehaviour
         //Setup the bribe notifications
         for (int i = 2; i < 46; ++i)
         {
-            double testDelay = GetTimeUntilNotification(System.DateTime.Now.Day + i, 8, 45);
-            SetTimedNotification(i + 4, testDelay, notifTitle, GetBribeString(i));
+            double bribeDelay = GetTimeUntilNotification(System.DateTime.Now.Day + i, 8, 45);
+            SetTimedNotification(i + 4, bribeDelay, notifTitle, GetBribeString(i));
             
         }
 
