@@ -60,8 +60,8 @@ public class LoadingVideoAdsProcess : MonoBehaviour {
     {
         if (_isFail)
         {
-            string text = isCn ? "视频加载失败!!" : "Video Loading Fail !!";
-            loading_result.GetComponent<Text>().text = text;
+            string message = isCn ? "视频加载失败!!" : "Video Loading Fail !!";
+            loading_result.GetComponent<Text>().text = message;
         }
         loading_ads.SetActive(true);
         StartCoroutine(DisableLoadingAdsUI());
