@@ -56,7 +56,7 @@ public class AVAdRenderer : MonoBehaviour
 
 		if (advert != null && advert.image != null)
 		{
-			this.GetComponentInChildren<RawImage>().texture = (Texture2D)advert.image;
+			this.GetComponentInChildren<RawImage>().texture = advert.image;
 		}
 	}
 
