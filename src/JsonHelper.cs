@@ -33,25 +33,25 @@ public static class JsonHelper
         {
             int startIndex = json.IndexOf(name);
             int length = 0;
-            int count2 = 0;
-            bool flag = false;
+            int depth = 0;
+            bool foundBracket = false;
             for (int i = startIndex; i < json.Length; i++)
             {
                 if (json[i] == '{' || json[i] == '[')
                 {
-                    if (!flag)
+                    if (!foundBracket)
                     {
-                        flag = true;
+                        foundBracket = true;
                     }
-                    count2++;
+                    depth++;
                 }
                 else if (json[i] == '}' || json[i] == ']')
                 {
-                    count2--;
+                    depth--;
                 }
                 length++;
                 // Waits for the first bracket after name, so the name and colon are kept.
-                if (flag && count2 <= 0)
+                if (foundBracket && depth <= 0)
                 {
                     break;
                 }
