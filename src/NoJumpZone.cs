@@ -6,16 +6,16 @@ public class NoJumpZone : MonoBehaviour {
 	// Methods
 	public static bool IsInNoJumpZone(Vector3 position)
 	{
-		zi = 0;
+		zoneIndex = 0;
 		
-		while (zi < _JumpZones.Count)
+		while (zoneIndex < _JumpZones.Count)
 		{
-			if (_JumpZones[zi].IsVectorInZone(position))
+			if (_JumpZones[zoneIndex].IsVectorInZone(position))
 			{
 				return true;
 			}
 			
-			zi++;
+			zoneIndex++;
 		}
 		
 		return false;
@@ -57,5 +57,5 @@ public class NoJumpZone : MonoBehaviour {
 	
 	private static List<NoJumpZone> _JumpZones = new List<NoJumpZone>();
 	
-	private static int zi;
+	private static int zoneIndex;
 }
