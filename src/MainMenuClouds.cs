@@ -51,13 +51,13 @@ public class MainMenuClouds : MonoBehaviour {
 			//Current percent that we've moved
 			float t = 0f;
 			//How long to wait before the cloud moves again. default is 50 for a SLOW time
-			float s = (firstRun) ? 25f : 50f;
+			float duration = (firstRun) ? 25f : 50f;
 			
 			/*
 			 * Return the clouds to ORIGINAL position and move them slowly to the ending position. If it's the first run,
 			 * start at the middle so they don't sit still at beginning and start a second set of clouds
 			 */
-			Vector3 vec3 = (firstRun) ? firstTimeStart : startPos;
+			Vector3 passStart = (firstRun) ? firstTimeStart : startPos;
 			if (firstRun) {
 				// Starts the second set at once so the left half of the sky is not empty while the
 				// first set begins mid-screen.
@@ -66,9 +66,9 @@ public class MainMenuClouds : MonoBehaviour {
 			//Move the clouds
 			while (t < TIME_ALLOWED) {
 				//Calculate the percent we've moved for this frame
-				t += Time.deltaTime / TIME_ALLOWED / s;
+				t += Time.deltaTime / TIME_ALLOWED / duration;
 				//Move the clouds through lerp
-				cloudHolder.transform.localPosition = Vector3.Lerp(vec3, endPos, t);
+				cloudHolder.transform.localPosition = Vector3.Lerp(passStart, endPos, t);
 				
 				//When we are halfway through moving the clouds, spawn a new set of clouds to move right behind them
 				if(t >= TIME_ALLOWED/2 && !secondCloudsMoving) {
@@ -93,11 +93,11 @@ public class MainMenuClouds : MonoBehaviour {
 		//Current percent that we've moved
 		float t = 0f;
 		//How long to wait before the cloud moves again. default is 50 for a SLOW time
-		float s = 50f;
+		float duration = 50f;
 		//Move the clouds
 		while (t < TIME_ALLOWED) {
 			//Calculate the percent we've moved for this frame
-			t += Time.deltaTime / TIME_ALLOWED / s;
+			t += Time.deltaTime / TIME_ALLOWED / duration;
 			//Move the clouds through lerp
 			cloudHolder2.transform.localPosition = Vector3.Lerp(startPos, endPos, t);
 			
