@@ -29,9 +29,9 @@ public class MoneyGainPopUp : MonoBehaviour
         StartCoroutine(WaitToShow(normalWindow));
     }
 
-    private IEnumerator WaitToShow(GameObject obj){
+    private IEnumerator WaitToShow(GameObject window){
         yield return new WaitForSeconds(0.2f);
-        obj.SetActive(true);
+        window.SetActive(true);
         GameAudioController.PlayPinataExplosion();
         // Each show starts its own five-second auto-close; it ends once the object is inactive,
         // since disabling stops its coroutines, or when the popup is shown again.
