@@ -30,14 +30,14 @@ public class FoodBallAnims : MonoBehaviour
         MenuCharacterSelect.showAfterEmote = true;
     }
 
-    private IEnumerator Scale(GameObject obj, bool scaleUp)
+    private IEnumerator Scale(GameObject node, bool scaleUp)
     {
         if (scaleUp)
         {
             // Starts at zero before activating so the object never shows one frame at full size.
             // The shrink below deactivates every child, so each one is activated again here.
-            obj.transform.localScale = Vector3.zero;
-            foreach (Transform child in obj.GetComponentsInChildren<Transform>(true))
+            node.transform.localScale = Vector3.zero;
+            foreach (Transform child in node.GetComponentsInChildren<Transform>(true))
             {
                 child.gameObject.SetActive(true);
             }
@@ -51,19 +51,19 @@ public class FoodBallAnims : MonoBehaviour
             t += Time.deltaTime / timeAllowed * 5;
             if (scaleUp)
             {
-                obj.transform.localScale = Vector3.Lerp(Vector3.zero, Vector3.one, t);
+                node.transform.localScale = Vector3.Lerp(Vector3.zero, Vector3.one, t);
             }
             else
             {
-                obj.transform.localScale = Vector3.Lerp(Vector3.one, Vector3.zero, t);
+                node.transform.localScale = Vector3.Lerp(Vector3.one, Vector3.zero, t);
             }
             yield return null;
         }
         if (!scaleUp)
         {
-            // Passing true also finds inactive children, and the list includes obj's own
+            // Passing true also finds inactive children, and the list includes node's own
             // transform, so the root is deactivated too and the next scale-up reactivates them all.
-            Transform[] children = obj.GetComponentsInChildren<Transform>(true);
+            Transform[] children = node.GetComponentsInChildren<Transform>(true);
             foreach (Transform child in children)
             {
                 child.gameObject.SetActive(false);
