@@ -46,9 +46,9 @@ public class CopyTransparency : MonoBehaviour
 
                 // Logs every frame while neither component is found, since Start never retries.
                 Debug.LogError("No Image or Text component attatched to this GameObject");
-                Component[] c = GetComponents(typeof(Component));
+                Component[] components = GetComponents(typeof(Component));
                 string debugString = "Components attatched to " + transform.name + " are:";
-                foreach (Component component in c)
+                foreach (Component component in components)
                 {
                     debugString += "\n" + component.GetType();
                 }
