@@ -10,8 +10,7 @@ public class MengGongChang
     {
         get
         {
-            int min = 30;
-            return min;
+            return 30;
         }
     }
 
