@@ -691,43 +691,43 @@ public class AwardsPanel : MonoBehaviour
         switch (award)
         {
             case 0:     //Total Runs
-                return SaveData.Award1Level; ;
+                return SaveData.Award1Level;
             case 1:     //Coin Collector
-                return SaveData.Award2Level; ;
+                return SaveData.Award2Level;
             case 2:     //Long Distance
-                return SaveData.Award3Level; ;
+                return SaveData.Award3Level;
             case 3:     //Lucky Chest
-                return SaveData.Award4Level; ;
+                return SaveData.Award4Level;
             case 4:     //Treasure Hunter
-                return SaveData.Award5Level; ;
+                return SaveData.Award5Level;
             case 5:     //Leading the Way
-                return SaveData.Award6Level; ;
+                return SaveData.Award6Level;
             case 6:     //Single Lane Wonder
-                return SaveData.Award7Level; ;
+                return SaveData.Award7Level;
             case 7:     //No Jumping
-                return SaveData.Award8Level; ;
+                return SaveData.Award8Level;
             case 8:     //Pet Friends
-                return SaveData.Award9Level; ;
+                return SaveData.Award9Level;
             case 9:     //Powerup Paradise
-                return SaveData.Award10Level; ;
+                return SaveData.Award10Level;
             case 10:    //Precise
-                return SaveData.Award11Level; ;
+                return SaveData.Award11Level;
             case 11:    //Upgraded
-                return SaveData.Award12Level; ;
+                return SaveData.Award12Level;
             case 12:    //Daily Runner
-                return SaveData.Award13Level; ;
+                return SaveData.Award13Level;
             case 13:    //Missionary
-                return SaveData.Award14Level; ;
+                return SaveData.Award14Level;
             case 14:    //Mission Master
-                return SaveData.Award15Level; ;
+                return SaveData.Award15Level;
             case 15:    //Magnetia
-                return SaveData.Award16Level; ;
+                return SaveData.Award16Level;
             case 16:    //Money Bags
-                return SaveData.Award17Level; ;
+                return SaveData.Award17Level;
             case 17:    //Super Chest
-                return SaveData.Award18Level; ;
+                return SaveData.Award18Level;
             case 18:    //Trophy Champion
-                return SaveData.Award19Level; ;
+                return SaveData.Award19Level;
         }
 
         // Reached only for an index outside 0 to 18.
